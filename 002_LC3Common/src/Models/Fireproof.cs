@@ -1,0 +1,10 @@
+namespace LC3.Common.Models;
+
+/// <summary>
+/// Whether a cable is fireproof.
+/// </summary>
+public enum Fireproof : byte
+{
+    No,
+    Yes
+}
