@@ -52,7 +52,7 @@ public class Branch : IBranch
 
 		// Fireproof cable skips the isolator and reply-pulse test drops, so TotalVoltageDrop stays
 		// the alarm drop alone.
-		if (firstNode.Cable.Fireproof == Fireproof.YES)
+		if (firstNode.Cable.Fireproof == Fireproof.Yes)
 		{
 			return voltageDropResult;
 		}

@@ -40,7 +40,7 @@ public class CalculationEngine : ICalculationEngine
 			IList<ICable> cables = ConstructCables(loop, points.Count - 1, loop.TotalCableLength);
 			IBranch branch = _branchFactory.CreateBranch(points, cables);
 
-			return calculationDirection == CalculationDirection.FROM_VIN
+			return calculationDirection == CalculationDirection.FromVinSide
 				? branch.GetVoltageDropFromVinSide()
 				: branch.GetVoltageDropFromVoutSide();
 		}
@@ -96,7 +96,7 @@ public class CalculationEngine : ICalculationEngine
 		// stay within the allowed range.
 		double maximumCableLength = allowedRange / 2;
 
-		(double fromRange, double toRange) = PanelVoltageRange.GetMaxPermissibleDrop(panel.MinLoopVoltage,
+		(_, double toRange) = PanelVoltageRange.GetMaxPermissibleDrop(panel.MinLoopVoltage,
 			panel.MinLoopVoltageCore, loop);
 
 		// Halving stops below 0.1, giving about a dozen iterations; the result is within that step
@@ -106,7 +106,7 @@ public class CalculationEngine : ICalculationEngine
 			IList<ICable> cables = ConstructCables(loop, points.Count - 1, maximumCableLength);
 			IBranch branch = _branchFactory.CreateBranch(points, cables);
 
-			IVoltageDropResult result = calculationDirection == CalculationDirection.FROM_VIN
+			IVoltageDropResult result = calculationDirection == CalculationDirection.FromVinSide
 				? branch.GetVoltageDropFromVinSide()
 				: branch.GetVoltageDropFromVoutSide();
 

@@ -56,7 +56,7 @@ public class LoopCurrentCalculation : ILoopCurrentCalculation
 		{
 			IPoint point = _nodes[i].Point;
 
-			if (point.GetEffectiveIsolatorType() != IsolatorType.ZERO)
+			if (point.GetEffectiveIsolatorType() != IsolatorType.None)
 			{
 				vinIsolatorTestCurrent = point.GetEffectiveIsolatorCurrent();
 				break;

@@ -1,5 +1,4 @@
 using LC3.Common;
-using LC3.Common.Interface;
 
 namespace LC3.Algorithm
 {

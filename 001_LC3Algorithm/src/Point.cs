@@ -40,9 +40,9 @@ public class Point : IPoint
 	{
 		// A base isolator takes precedence over one in the device; only one isolator resistance is
 		// counted per point.
-		double isolatorResistance = Base.IsolatorType is not IsolatorType.ZERO
+		double isolatorResistance = Base.IsolatorType is not IsolatorType.None
 			? Base.IsolatorResistance
-			: Device.IsolatorType is not IsolatorType.ZERO ? Device.IsolatorResistance : 0;
+			: Device.IsolatorType is not IsolatorType.None ? Device.IsolatorResistance : 0;
 
 		return isolatorResistance + PanelResistance;
 	}
@@ -54,12 +54,12 @@ public class Point : IPoint
 
 	public double GetEffectiveIsolatorCurrent()
 	{
-		if (Base.IsolatorType is not IsolatorType.ZERO)
+		if (Base.IsolatorType is not IsolatorType.None)
 		{
 			return Base.IsolatorCurrent;
 		}
 
-		if (Device.IsolatorType is not IsolatorType.ZERO)
+		if (Device.IsolatorType is not IsolatorType.None)
 		{
 			return Device.IsolatorCurrent;
 		}
@@ -69,11 +69,11 @@ public class Point : IPoint
 
 	public IsolatorType GetEffectiveIsolatorType()
 	{
-		if (Base.IsolatorType is not IsolatorType.ZERO)
+		if (Base.IsolatorType is not IsolatorType.None)
 		{
 			return Base.IsolatorType;
 		}
 
-		return Device.IsolatorType is IsolatorType.ZERO ? IsolatorType.ZERO : Device.IsolatorType;
+		return Device.IsolatorType is IsolatorType.None ? IsolatorType.None : Device.IsolatorType;
 	}
 }

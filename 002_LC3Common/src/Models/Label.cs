@@ -1,4 +1,3 @@
-using LC3.Utils.Interface;
 using Newtonsoft.Json;
 
 namespace LC3.Common.Models

@@ -460,7 +460,7 @@ public class Loop : BindableBase, ILoop
 	public bool HasNonCoreDevices()
 	{
 		return LoopDeviceQuantityDictionary.Where(x => x.Value.Quantity > 0).Select(x => x.Value.LoopDevice).ToList()
-			.Any(x => x.SupportedAddressLayers <= AddressLayersEnum.DoubleAddressLayers);
+			.Any(x => x.SupportedAddressLayers <= AddressLayersEnum.Xp0);
 	}
 
 	public void LoadFromFile(ILoop loop, AddressLayersEnum panelAddressLayersEnum, bool isMetric)

@@ -1,0 +1,13 @@
+namespace LC3.Utils;
+
+/// <summary>
+/// State of the running application that the models read: the unit system, the brand of this
+/// installation and the project file that is open.
+/// </summary>
+public static class ApplicationContextUtil
+{
+    /// <summary>
+    /// Metric until the user or a project file switches to imperial units.
+    /// </summary>
+    public static bool IsMetric { get; set; } = true;
+}
