@@ -21,6 +21,7 @@ public class PanelDao : IPanelDao
             PanelId = panelId
         };
         using IDbConnection connection = ConnectionFactory.GetConnection();
+        DefaultTypeMap.MatchNamesWithUnderscores = true;
         var sql = @"SELECT panel_id,panel_name,loops, impedance, max_alarm_led,max_remote_led,
                         max_loop_current,max_addresses,configurable_remote_leds,
                         configurable_leds,min_loop_voltage,supported_address_layers, min_loop_voltage_core
