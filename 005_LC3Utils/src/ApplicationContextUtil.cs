@@ -10,4 +10,14 @@ public static class ApplicationContextUtil
     /// Metric until the user or a project file switches to imperial units.
     /// </summary>
     public static bool IsMetric { get; set; } = true;
+
+    /// <summary>
+    /// The brand of this installation; a project file of another brand is refused.
+    /// </summary>
+    public static string BrandId { get; set; }
+
+    /// <summary>
+    /// Path of the project file that is open, or null.
+    /// </summary>
+    public static string FilePath { get; set; }
 }

@@ -7,7 +7,7 @@ public static class PanelHelper
     /// <summary>
     /// Panel ids at or above 3000 are user-defined.
     /// </summary>
-    public static bool UserDefinedPanel(int panelId)
+    public static bool UserDefinedPanel(this int panelId)
     {
         return panelId >= USER_DEFINED_PANEL_ID;
     }

@@ -38,16 +38,16 @@ namespace LC3.UIControls.Factory
 
                     // The label lists are all mapped by the same LoopMapper used for the cable
                     // types.
-                    var detectorTurnOnBanks = factoryDao.GetLabelDao().GetData(LabelGroupsEnum.DetectorTurnOnBank);
+                    var detectorTurnOnBanks = factoryDao.GetLabelDao().GetData(LabelGroupsEnum.NvmVol);
                     var detectorTurnOnBank = cableTypeMapper.Map(detectorTurnOnBanks);
-                    var detectorDisablingSensitivities = factoryDao.GetLabelDao().GetData(LabelGroupsEnum.DetectorDisablingSensitivity);
+                    var detectorDisablingSensitivities = factoryDao.GetLabelDao().GetData(LabelGroupsEnum.XpVol);
                     var detectorDisablingSensitivity = cableTypeMapper.Map(detectorDisablingSensitivities);
-                    var detectorDriftWarnings = factoryDao.GetLabelDao().GetData(LabelGroupsEnum.DetectorDriftWarning);
+                    var detectorDriftWarnings = factoryDao.GetLabelDao().GetData(LabelGroupsEnum.Vad);
                     var detectorDriftWarning = cableTypeMapper.Map(detectorDriftWarnings);
-                    var detectorIonizations = factoryDao.GetLabelDao().GetData(LabelGroupsEnum.DetectorIonization);
+                    var detectorIonizations = factoryDao.GetLabelDao().GetData(LabelGroupsEnum.Vid);
                     var detectorIonization = cableTypeMapper.Map(detectorIonizations);
 
-                    var controlOutputTypes = factoryDao.GetLabelDao().GetData(LabelGroupsEnum.ControlOutputType);
+                    var controlOutputTypes = factoryDao.GetLabelDao().GetData(LabelGroupsEnum.LocalLed);
                     var controlOutputType = cableTypeMapper.Map(controlOutputTypes);
 
                     // device

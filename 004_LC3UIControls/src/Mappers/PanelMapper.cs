@@ -45,7 +45,7 @@ namespace LC3.UIControls.Mappers
 				Impedance = panelBase.Impedance,
 				MinLoopVoltage = panelBase.MinLoopVoltage,
 				MinLoopVoltageCore = panelBase.MinLoopVoltage,
-				SupportedAddressLayers = Common.Helpers.AddressLayersEnum.XpLayer
+				SupportedAddressLayers = Common.Helpers.AddressLayersEnum.Xp0
 			};
 		}
 	}

@@ -17,7 +17,7 @@ namespace LC3.UIControls.Models
         /// Valid only when the marker holds this process's id; a missing or unreadable marker gives
         /// false and an empty id.
         /// </summary>
-        public (bool IsValid, string ProcessId) ValidAppInstanceToLoad(string filePath)
+        public (bool isValidInstance, string processId) ValidAppInstanceToLoad(string filePath)
         {
             try
             {

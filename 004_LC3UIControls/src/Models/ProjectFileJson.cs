@@ -40,7 +40,7 @@ namespace LC3.UIControls.Models
         /// A cancelled open dialog returns (null, null); a read failure returns the path with null
         /// content.
         /// </summary>
-        public (string filePath, string jsonContent) Read(string dialogFilter, string defaultExt)
+        public (string jsonFileName, string jsonContent) Read(string dialogFilter, string defaultExt)
         {
             var filePath = this._guiObjectFactory.GetOpenFileInstance().Open(dialogFilter, defaultExt);
             if (filePath == null)

@@ -49,6 +49,30 @@ namespace LC3.Globalization.Resources
             }
         }
 
+        public static string CurrentUnitsInmA {
+            get {
+                return ResourceManager.GetString("CurrentUnitsInmA", resourceCulture);
+            }
+        }
+
+        public static string DeviceProperties {
+            get {
+                return ResourceManager.GetString("DeviceProperties", resourceCulture);
+            }
+        }
+
+        public static string Error {
+            get {
+                return ResourceManager.GetString("Error", resourceCulture);
+            }
+        }
+
+        public static string FailedToLoad {
+            get {
+                return ResourceManager.GetString("FailedToLoad", resourceCulture);
+            }
+        }
+
         public static string ImpedanceUnitFeet {
             get {
                 return ResourceManager.GetString("ImpedanceUnitFeet", resourceCulture);
@@ -61,9 +85,51 @@ namespace LC3.Globalization.Resources
             }
         }
 
+        public static string JsonReadFail {
+            get {
+                return ResourceManager.GetString("JsonReadFail", resourceCulture);
+            }
+        }
+
+        public static string LoadFailBrandIdNotSame {
+            get {
+                return ResourceManager.GetString("LoadFailBrandIdNotSame", resourceCulture);
+            }
+        }
+
+        public static string LoadFailMessage {
+            get {
+                return ResourceManager.GetString("LoadFailMessage", resourceCulture);
+            }
+        }
+
+        public static string LoadFailTitle {
+            get {
+                return ResourceManager.GetString("LoadFailTitle", resourceCulture);
+            }
+        }
+
+        public static string LoadFailVersionHigher {
+            get {
+                return ResourceManager.GetString("LoadFailVersionHigher", resourceCulture);
+            }
+        }
+
         public static string Loop {
             get {
                 return ResourceManager.GetString("Loop", resourceCulture);
+            }
+        }
+
+        public static string LoopFaults {
+            get {
+                return ResourceManager.GetString("LoopFaults", resourceCulture);
+            }
+        }
+
+        public static string LoopProperties {
+            get {
+                return ResourceManager.GetString("LoopProperties", resourceCulture);
             }
         }
 
@@ -79,15 +145,51 @@ namespace LC3.Globalization.Resources
             }
         }
 
+        public static string NoUpdateAvailable {
+            get {
+                return ResourceManager.GetString("NoUpdateAvailable", resourceCulture);
+            }
+        }
+
         public static string NonMetricAbbr {
             get {
                 return ResourceManager.GetString("NonMetricAbbr", resourceCulture);
             }
         }
 
+        public static string Overloaded {
+            get {
+                return ResourceManager.GetString("Overloaded", resourceCulture);
+            }
+        }
+
+        public static string PanelProperties {
+            get {
+                return ResourceManager.GetString("PanelProperties", resourceCulture);
+            }
+        }
+
+        public static string Properties {
+            get {
+                return ResourceManager.GetString("Properties", resourceCulture);
+            }
+        }
+
+        public static string ReadFail {
+            get {
+                return ResourceManager.GetString("ReadFail", resourceCulture);
+            }
+        }
+
         public static string SkuIncompatible {
             get {
                 return ResourceManager.GetString("SkuIncompatible", resourceCulture);
+            }
+        }
+
+        public static string StatusOk {
+            get {
+                return ResourceManager.GetString("StatusOk", resourceCulture);
             }
         }
 
@@ -103,6 +205,24 @@ namespace LC3.Globalization.Resources
             }
         }
 
+        public static string UpdateCheckFailed {
+            get {
+                return ResourceManager.GetString("UpdateCheckFailed", resourceCulture);
+            }
+        }
+
+        public static string UpdateTitle {
+            get {
+                return ResourceManager.GetString("UpdateTitle", resourceCulture);
+            }
+        }
+
+        public static string UserDefinedPanels {
+            get {
+                return ResourceManager.GetString("UserDefinedPanels", resourceCulture);
+            }
+        }
+
         public static string ValueRange {
             get {
                 return ResourceManager.GetString("ValueRange", resourceCulture);
@@ -112,6 +232,12 @@ namespace LC3.Globalization.Resources
         public static string VoltageDropErrorMessage {
             get {
                 return ResourceManager.GetString("VoltageDropErrorMessage", resourceCulture);
+            }
+        }
+
+        public static string VoltageUnitsInV {
+            get {
+                return ResourceManager.GetString("VoltageUnitsInV", resourceCulture);
             }
         }
     }

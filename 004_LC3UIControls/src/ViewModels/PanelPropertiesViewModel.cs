@@ -1,0 +1,9 @@
+namespace LC3.UIControls.ViewModels;
+
+/// <summary>
+/// The view model behind the properties pane when it shows a panel's properties; the caption
+/// converter tells the panes apart by this type.
+/// </summary>
+public class PanelPropertiesViewModel
+{
+}

@@ -1,0 +1,15 @@
+namespace LC3.Utils;
+
+public static class CollectionExtensions
+{
+    /// <summary>
+    /// Adds the items one by one, so an observable collection reports each of them.
+    /// </summary>
+    public static void AddRange<T>(this ICollection<T> collection, IEnumerable<T> items)
+    {
+        foreach (var item in items)
+        {
+            collection.Add(item);
+        }
+    }
+}

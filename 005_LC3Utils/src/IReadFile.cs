@@ -1,0 +1,6 @@
+namespace LC3.Utils;
+
+public interface IReadFile
+{
+    string ReadAllText(string filePath);
+}
