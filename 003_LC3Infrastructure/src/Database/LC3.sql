@@ -243,13 +243,15 @@ INSERT INTO icons VALUES
     (6, 'Call point');
 
 -- 1 XP detector on a base, 2 XP device, 3 detector on a base for XP and core, 4 device for XP and
--- core, 5 base or remote that takes no address and fits every panel.
+-- core, 5 base or remote that takes no address and fits every panel, 6 core-only detector on a
+-- base.
 INSERT INTO sku_attributes VALUES
     (1, 1, 1, 1, 0, 0),
     (2, 0, 1, 1, 0, 0),
     (3, 1, 3, 1, 1, 0),
     (4, 0, 3, 1, 1, 0),
-    (5, 0, 511, 0, 0, 0);
+    (5, 0, 511, 0, 0, 0),
+    (6, 1, 6, 1, 1, 0);
 
 INSERT INTO categories VALUES
     (1, 'Detectors'),
@@ -277,4 +279,5 @@ INSERT INTO skus VALUES
     (1007, 'Input/output interface', 'IO-100', 6, 3, 2, 5, 5, 1, 1),
     (1008, 'Call point', 'CP-100', 7, 0, 2, 6, 6, 1, 1),
     (1009, 'Call point UL', 'CP-100UL', 7, 0, 2, 6, 6, 2, 2),
-    (1010, 'XP sounder', 'XS-100', 8, 0, 2, 2, 2, 1, 2);
+    (1010, 'XP sounder', 'XS-100', 8, 0, 2, 2, 2, 1, 2),
+    (1011, 'Core optical detector', 'OD-300', 1, 0, 6, 1, 1, 1, 3);
