@@ -122,11 +122,10 @@ public class PointFramework : IPointFramework
 			return;
 		}
 
-		// Leftover bases are taken from the original unsorted list by index, not from the
-		// current-sorted order.
+		// Leftover bases are the ones the current-sorted order has not placed yet.
 		for (int i = basesAssigned; i < bases.Count; i++)
 		{
-			ILoopDevice @base = bases[i];
+			ILoopDevice @base = orderedByCurrent.ElementAt(i);
 			IDevice baseDevice = GetDevice(@base);
 
 			points.Add(new Point { Base = baseDevice });
@@ -164,11 +163,11 @@ public class PointFramework : IPointFramework
 			return;
 		}
 
-		// Unmatched remotes become stand-alone points, again taken by index from the unsorted
-		// list.
+		// Unmatched remotes become stand-alone points, again the ones the sorted order has not
+		// placed yet.
 		for (int i = remotesAssigned; i < remotes.Count; i++)
 		{
-			ILoopDevice remote = remotes[i];
+			ILoopDevice remote = orderedByCurrent.ElementAt(i);
 			IDevice remoteDevice = GetDevice(remote);
 
 			points.Add(new Point { Remote = remoteDevice });

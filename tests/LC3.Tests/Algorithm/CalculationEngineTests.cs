@@ -120,4 +120,32 @@ public class CalculationEngineTests
         Assert.Equal(0.009, lit.GetAlarmCurrent() - unlit.GetAlarmCurrent(), 9);
         Assert.Single(points, p => p.Remote.ConsiderRemoteLedCurrent);
     }
+
+    [Fact]
+    public void LeftoverBasesAndRemotesAreTheOnesNotYetPlaced()
+    {
+        var detector = Device(10, PointPositionType.Device, 0.0002,
+            Feature(FeatureId.AlarmLed, Label(90, 0.005)), Feature(FeatureId.RemoteLed, Label(91, 0.002)));
+        detector.OnBase = true;
+        // Given first, sorted last: an isolating base and a remote without active current.
+        var isolatingBase = Device(30, PointPositionType.Base, 0.0001);
+        isolatingBase.IsolatorType = IsolatorType.TwentyD;
+        var sounderBase = Device(31, PointPositionType.Base, 0.0003, Feature(FeatureId.Sounder, Label(1, 0.008, 1)));
+        var plainRemote = Device(40, PointPositionType.Remote, 0.0001);
+        var ledRemote = Device(41, PointPositionType.Remote, 0.0001, Feature(FeatureId.RemoteLed, Label(91, 0.002)));
+        var panel = Panel(() => [detector, isolatingBase, sounderBase, plainRemote, ledRemote]);
+        var loop = panel.Loops[0];
+        foreach (var deviceId in new[] { 10, 30, 31, 40, 41 })
+        {
+            SetQuantity(panel, loop, deviceId, 1);
+        }
+
+        var points = _engine.ConstructPoints(loop, panel);
+
+        var detectorPoint = points.Single(p => p.Device.DeviceId == 10);
+        Assert.Equal(31, detectorPoint.Base.DeviceId);
+        Assert.Equal(41, detectorPoint.Remote.DeviceId);
+        Assert.Equal([30, 31], points.Select(p => p.Base.DeviceId).Where(id => id != 0).Order());
+        Assert.Equal([40, 41], points.Select(p => p.Remote.DeviceId).Where(id => id != 0).Order());
+    }
 }
