@@ -27,11 +27,11 @@ internal sealed class UserFiles : IDisposable
     private void Set(CustomFilePath file, string content)
     {
         var path = CustomFilePaths.GetPath(file);
+        Directory.CreateDirectory(Path.GetDirectoryName(path));
         _saved[path] = File.Exists(path) ? File.ReadAllText(path) : null;
         File.Delete(path);
         if (content != null)
         {
-            Directory.CreateDirectory(Path.GetDirectoryName(path));
             File.WriteAllText(path, content);
         }
     }

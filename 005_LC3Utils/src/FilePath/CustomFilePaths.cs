@@ -15,7 +15,10 @@ public static class CustomFilePaths
     public static string GetPath(CustomFilePath customFilePath)
     {
         var shippedFolder = Path.Combine(AppContext.BaseDirectory, SHIPPED_FOLDER);
-        var userFolder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), USER_FOLDER);
+        // Create: on a first run the folder may not exist yet, and the empty path given then would
+        // put the user's files under the folder the program was started from.
+        var userFolder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData,
+            Environment.SpecialFolderOption.Create), USER_FOLDER);
 
         return customFilePath switch
         {
