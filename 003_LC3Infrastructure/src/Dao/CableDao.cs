@@ -38,7 +38,11 @@ public class CableDao : ICableDao
                     cableTypeDto.Wires = new List<IWireDto>();
                     cableTypeDictionary.Add(cableType.CableTypeId, cableType);
                 }
-                cableTypeDto.Wires.Add(wire);
+                // A cable type with no linked wires comes as one row whose wire is null.
+                if (wire != null)
+                {
+                    cableTypeDto.Wires.Add(wire);
+                }
                 return cableTypeDto;
             },
             splitOn: "wire_id"

@@ -42,6 +42,11 @@ public class PanelDao : IPanelDao
         var caseOrderBy = string.Empty;
         var count = 1;
         var ids = panelIds.ToList();
+        // A CASE with no WHEN is not valid SQL, so no ids asks the database nothing.
+        if (ids.Count == 0)
+        {
+            return Enumerable.Empty<IPanelInfoDto>();
+        }
         var param = new DynamicParameters();
         foreach (var panelId in ids)
         {

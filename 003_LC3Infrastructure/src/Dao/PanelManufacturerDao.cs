@@ -21,6 +21,11 @@ public class PanelManufacturerDao : IPanelManufacturerDao
         var caseOrderBy = string.Empty;
         var count = 1;
         var productIds = panelManufacturerIds.ToList();
+        // A CASE with no WHEN is not valid SQL, so no ids asks the database nothing.
+        if (productIds.Count == 0)
+        {
+            return Enumerable.Empty<IPanelManufacturerDto>();
+        }
         var param = new DynamicParameters();
         foreach (var manufacturerId in productIds)
         {

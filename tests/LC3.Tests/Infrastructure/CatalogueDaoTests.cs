@@ -36,6 +36,10 @@ public class CatalogueDaoTests
         var manufacturers = _factoryDao.GetPanelManufacturerDao().GetData([2, 1]).ToList();
         Assert.Equal([(2, "Harbour Systems"), (1, "Northfield Controls")],
             manufacturers.Select(m => (m.ManufacturerId, m.LongName)));
+
+        // Custom files that list no panels or manufacturers ask for none.
+        Assert.Empty(_factoryDao.GetPanelDao().GetPanelList([]));
+        Assert.Empty(_factoryDao.GetPanelManufacturerDao().GetData([]));
     }
 
     [Fact]
@@ -74,6 +78,23 @@ public class CatalogueDaoTests
             cableTypes[0].Wires.Select(w => (w.WireId, w.CrossSectionArea, w.Impedance)));
         Assert.Equal([2, 3], cableTypes[1].Wires.Select(w => w.WireId));
         Assert.Equal("mm²", cableTypes[1].Wires[0].Unit);
+    }
+
+    [Fact]
+    public void CableTypeWithoutWiresHasAnEmptyWireList()
+    {
+        using var connection = ConnectionFactory.GetConnection();
+        connection.Execute("INSERT INTO cable_types VALUES (3, 'Unwired', 100, 180.0, 'en', 'n')");
+        try
+        {
+            var unwired = _factoryDao.GetCableDao().GetData().Single(c => c.CableTypeId == 3);
+
+            Assert.Empty(unwired.Wires);
+        }
+        finally
+        {
+            connection.Execute("DELETE FROM cable_types WHERE cable_type_id = 3");
+        }
     }
 
     [Fact]
