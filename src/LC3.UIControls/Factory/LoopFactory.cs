@@ -18,7 +18,7 @@ namespace LC3.UIControls.Factory
     {
         public ILoop[] CreateLoops(int loopCount, IFactoryDao factoryDao, IReadFile readFile)
         {
-            var cableTypeMapper = new LoopMapper();
+            var loopMapper = new LoopMapper();
             var loopDeviceMapper = new LoopDeviceMapper();
             var loops = new ILoop[loopCount];
 
@@ -33,36 +33,36 @@ namespace LC3.UIControls.Factory
                 // or device objects with another.
                 for (var i = 0; i < loopCount; i++)
                 {
-                    var cableTypes = factoryDao.GetCableDao().GetData();
-                    var cableType = cableTypeMapper.Map(cableTypes);
+                    var cableTypeDtos = factoryDao.GetCableDao().GetData();
+                    var cableTypes = loopMapper.Map(cableTypeDtos);
 
                     // The label lists are all mapped by the same LoopMapper used for the cable
                     // types.
-                    var detectorTurnOnBanks = factoryDao.GetLabelDao().GetData(LabelGroupsEnum.NvmVol);
-                    var detectorTurnOnBank = cableTypeMapper.Map(detectorTurnOnBanks);
-                    var detectorDisablingSensitivities = factoryDao.GetLabelDao().GetData(LabelGroupsEnum.XpVol);
-                    var detectorDisablingSensitivity = cableTypeMapper.Map(detectorDisablingSensitivities);
-                    var detectorDriftWarnings = factoryDao.GetLabelDao().GetData(LabelGroupsEnum.Vad);
-                    var detectorDriftWarning = cableTypeMapper.Map(detectorDriftWarnings);
-                    var detectorIonizations = factoryDao.GetLabelDao().GetData(LabelGroupsEnum.Vid);
-                    var detectorIonization = cableTypeMapper.Map(detectorIonizations);
+                    var volumeLabelDtos = factoryDao.GetLabelDao().GetData(LabelGroupsEnum.NvmVol);
+                    var volumeSettings = loopMapper.Map(volumeLabelDtos);
+                    var xpVolumeLabelDtos = factoryDao.GetLabelDao().GetData(LabelGroupsEnum.XpVol);
+                    var xpVolumeSettings = loopMapper.Map(xpVolumeLabelDtos);
+                    var vadLabelDtos = factoryDao.GetLabelDao().GetData(LabelGroupsEnum.Vad);
+                    var vadSettings = loopMapper.Map(vadLabelDtos);
+                    var vidLabelDtos = factoryDao.GetLabelDao().GetData(LabelGroupsEnum.Vid);
+                    var vidSettings = loopMapper.Map(vidLabelDtos);
 
-                    var controlOutputTypes = factoryDao.GetLabelDao().GetData(LabelGroupsEnum.LocalLed);
-                    var controlOutputType = cableTypeMapper.Map(controlOutputTypes);
+                    var localLedLabelDtos = factoryDao.GetLabelDao().GetData(LabelGroupsEnum.LocalLed);
+                    var localLeds = loopMapper.Map(localLedLabelDtos);
 
                     // device
                     var loopDeviceDtos = factoryDao.GetLoopDeviceDao().GetData(deviceIds).ToList();
                     // The copied list holds the same device objects, so the custom values land in
                     // loopDeviceDtos before it is mapped.
                     new CustomDeviceMapper().MapCustomDevicesToEvmeriaDevices(customDevices, new List<IEvmeriaDevice>(loopDeviceDtos));
-                    var loopDevice = loopDeviceMapper.Map(loopDeviceDtos);
+                    var loopDevices = loopDeviceMapper.Map(loopDeviceDtos);
 
                     // The loop receives these label groups in this order; keep it in step with how
                     // the loop reads them.
-                    var labelsList = new List<IEnumerable<ILabel>>() { detectorTurnOnBank, detectorDisablingSensitivity, detectorDriftWarning, detectorIonization, controlOutputType };
+                    var labelsList = new List<IEnumerable<ILabel>>() { volumeSettings, xpVolumeSettings, vadSettings, vidSettings, localLeds };
 
                     // Loop numbers are one-based, so index 0 becomes loop 1.
-                    loops[i] = new Common.Models.Loop(i + 1, cableType, labelsList, loopDevice, new AddressCalculations());
+                    loops[i] = new Common.Models.Loop(i + 1, cableTypes, labelsList, loopDevices, new AddressCalculations());
                 }
 
                 return loops;
