@@ -9,8 +9,8 @@ namespace LC3.Common
         {
             // A core minimum voltage above the standard one marks a core panel.
             var hasCorePanel = minLoopVoltageCore > minLoopVoltage;
-            var voltFromPanelMinLoopV = UnitConverter.HundredthOfVoltTovolt(minLoopVoltage);
-            var voltFromPanelCoreMinLoopV = UnitConverter.HundredthOfVoltTovolt(minLoopVoltageCore);
+            var voltFromPanelMinLoopV = UnitConverter.HundredthOfVoltToVolt(minLoopVoltage);
+            var voltFromPanelCoreMinLoopV = UnitConverter.HundredthOfVoltToVolt(minLoopVoltageCore);
             var loopDevicesMinOperatingVoltage = loop.GetLoopDevicesMinOperatingVoltage();
             var hasNonCoreDevices = loop.HasNonCoreDevices();
 

@@ -37,7 +37,7 @@ public static class UnitConverter
     /// <summary>
     /// Panel voltages are stored in hundredths of a volt.
     /// </summary>
-    public static double HundredthOfVoltTovolt(int hundredthsOfVolt)
+    public static double HundredthOfVoltToVolt(int hundredthsOfVolt)
     {
         return hundredthsOfVolt / HUNDREDTHS_PER_VOLT;
     }

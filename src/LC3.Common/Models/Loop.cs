@@ -33,7 +33,7 @@ public class Loop : BindableBase, ILoop
 	private string _totalCableLengthToolTip;
 	private string _lengthFromLastDeviceToolTip;
 	private double _totalCableLength;
-	private ICableType _selectedCableTypes;
+	private ICableType _selectedCableType;
 	private IList<IWire> _wires;
 	private IWire _selectedWire;
 	private double _impedance;
@@ -59,10 +59,10 @@ public class Loop : BindableBase, ILoop
 	/// The private constructor runs first and sets the validation rules, so they exist before the
 	/// body runs.
 	/// </summary>
-	public Loop(int loopId, IEnumerable<ICableType> cableType, IList<IEnumerable<ILabel>> labelsList, IEnumerable<ILoopDevice> loopDevices, IAddressCalculations addressCalculations) : this(new LoopDesignValidationRules())
+	public Loop(int loopId, IEnumerable<ICableType> cableTypes, IList<IEnumerable<ILabel>> labelsList, IEnumerable<ILoopDevice> loopDevices, IAddressCalculations addressCalculations) : this(new LoopDesignValidationRules())
 	{
 		LoopId = loopId;
-		InitialiseLoopSettings(cableType, labelsList);
+		InitialiseLoopSettings(cableTypes, labelsList);
 		var loopDevicesList = loopDevices.ToList();
 		InitialiseLoopDeviceQuantityDictionary(loopDevicesList);
 		// The device list is materialised once because it is enumerated by both the dictionary
@@ -169,13 +169,13 @@ public class Loop : BindableBase, ILoop
 	[JsonProperty("SelectedCableType", Order = 1)]
 	public ICableType SelectedCableType
 	{
-		get => _selectedCableTypes;
+		get => _selectedCableType;
 		set
 		{
-			SetProperty(ref _selectedCableTypes, value);
+			SetProperty(ref _selectedCableType, value);
 
 			// Assigning a null cable type keeps the previous wire list.
-			if (_selectedCableTypes != null) Wires = _selectedCableTypes.Wires;
+			if (_selectedCableType != null) Wires = _selectedCableType.Wires;
 		}
 	}
 
@@ -496,33 +496,33 @@ public class Loop : BindableBase, ILoop
 		{
 			// Devices missing from the file keep their current settings and quantity; only devices
 			// present in both are restored.
-			loop.LoopDeviceQuantityDictionary.TryGetValue(item.Key, out var difference);
+			loop.LoopDeviceQuantityDictionary.TryGetValue(item.Key, out var loadedDeviceQuantity);
 
-			if (difference == null) continue;
+			if (loadedDeviceQuantity == null) continue;
 
-			item.Value.LoopDevice.LoadFromFile(difference.LoopDevice);
+			item.Value.LoopDevice.LoadFromFile(loadedDeviceQuantity.LoopDevice);
 
 			// Settings are restored even for a zero quantity, but only a positive quantity changes
 			// addresses, quantity and the installed list.
-			if (difference.Quantity <= 0) continue;
+			if (loadedDeviceQuantity.Quantity <= 0) continue;
 
 			// The quantity is clamped to the device's MaxDevices; this also changes the value on
 			// the loaded loop's entry.
-			if (difference.Quantity > item.Value.LoopDevice.MaxDevices)
+			if (loadedDeviceQuantity.Quantity > item.Value.LoopDevice.MaxDevices)
 			{
-				difference.Quantity = item.Value.LoopDevice.MaxDevices;
+				loadedDeviceQuantity.Quantity = item.Value.LoopDevice.MaxDevices;
 			}
 
 			// Addresses must be updated before Quantity is overwritten, because the current
 			// quantity is passed as the starting point of the change.
-			SetTotalAddressesUsed(panelAddressLayersEnum, item.Key, item.Value.Quantity, difference.Quantity);
+			SetTotalAddressesUsed(panelAddressLayersEnum, item.Key, item.Value.Quantity, loadedDeviceQuantity.Quantity);
 
-			item.Value.Quantity = difference.Quantity;
+			item.Value.Quantity = loadedDeviceQuantity.Quantity;
 
 			DeviceInstalledList.Add(DeviceInstalledMapper.Map(item.Value));
 			// The total is incremented, not reset, so this assumes a loop with no devices
 			// installed yet.
-			TotalDevicesInstalled += difference.Quantity;
+			TotalDevicesInstalled += loadedDeviceQuantity.Quantity;
 		}
 	}
 
@@ -539,7 +539,7 @@ public class Loop : BindableBase, ILoop
 		}
 	}
 
-	private void InitialiseLoopSettings(IEnumerable<ICableType> cableType, IList<IEnumerable<ILabel>> labelsList)
+	private void InitialiseLoopSettings(IEnumerable<ICableType> cableTypes, IList<IEnumerable<ILabel>> labelsList)
 	{
 		Wires = new List<IWire>();
 		CableTypes = new List<ICableType>();
@@ -551,7 +551,7 @@ public class Loop : BindableBase, ILoop
 
 		// The casts below depend on these properties still holding the List instances created just
 		// above.
-		if (cableType != null) ((List<ICableType>)CableTypes).AddRange(cableType);
+		if (cableTypes != null) ((List<ICableType>)CableTypes).AddRange(cableTypes);
 
 		if (labelsList != null)
 		{
@@ -616,8 +616,8 @@ public class Loop : BindableBase, ILoop
 		Wires = SelectedCableType.Wires;
 		// The wire with a 1.5 cross-section area is preferred, matched within 0.001 because the
 		// area is a double; otherwise the first wire is used.
-		var tenAwg = Wires.FirstOrDefault(x => Math.Abs(x.CrossSectionArea - 1.5) < 0.001);
-		SelectedWire = tenAwg ?? Wires[0];
+		var preferredWire = Wires.FirstOrDefault(x => Math.Abs(x.CrossSectionArea - 1.5) < 0.001);
+		SelectedWire = preferredWire ?? Wires[0];
 	}
 
 	private void SetDefaultCableSettings()

@@ -184,35 +184,35 @@ public class LoopDevice : BindableBase, ILoopDevice
     {
         PartNumber = loopDevice.PartNumber;
 
-        var volumeSettings = VolumeSettings.FirstOrDefault(x => x.LabelId == loopDevice.SelectedVolumeSetting?.LabelId);
+        var volumeSetting = VolumeSettings.FirstOrDefault(x => x.LabelId == loopDevice.SelectedVolumeSetting?.LabelId);
 
         // A saved setting is applied only when both sides agree on having one. A saved setting
         // missing here keeps the current selection, and a saved null does not clear a current
         // selection.
-        if (SelectedVolumeSetting != null && volumeSettings != null || (SelectedVolumeSetting == null) && (volumeSettings == null))
+        if (SelectedVolumeSetting != null && volumeSetting != null || (SelectedVolumeSetting == null) && (volumeSetting == null))
         {
-            SelectedVolumeSetting = volumeSettings;
+            SelectedVolumeSetting = volumeSetting;
         }
 
-        var vadSettings = VadSettings.FirstOrDefault(x => x.LabelId == loopDevice.SelectedVadSetting?.LabelId);
+        var vadSetting = VadSettings.FirstOrDefault(x => x.LabelId == loopDevice.SelectedVadSetting?.LabelId);
 
-        if (SelectedVadSetting != null && vadSettings != null || (SelectedVadSetting == null) && (vadSettings == null))
+        if (SelectedVadSetting != null && vadSetting != null || (SelectedVadSetting == null) && (vadSetting == null))
         {
-            SelectedVadSetting = vadSettings;
+            SelectedVadSetting = vadSetting;
         }
 
-        var localLedSettings = LocalLeds.FirstOrDefault(x => x.LabelId == loopDevice.SelectedLocalLed?.LabelId);
+        var localLedSetting = LocalLeds.FirstOrDefault(x => x.LabelId == loopDevice.SelectedLocalLed?.LabelId);
 
-        if (SelectedLocalLed != null && localLedSettings != null || (SelectedLocalLed == null) && (localLedSettings == null))
+        if (SelectedLocalLed != null && localLedSetting != null || (SelectedLocalLed == null) && (localLedSetting == null))
         {
-            SelectedLocalLed = localLedSettings;
+            SelectedLocalLed = localLedSetting;
         }
 
-        var vidSettings = VidSettings.FirstOrDefault(x => x.LabelId == loopDevice.SelectedVidSetting?.LabelId);
+        var vidSetting = VidSettings.FirstOrDefault(x => x.LabelId == loopDevice.SelectedVidSetting?.LabelId);
 
-        if (SelectedVidSetting != null && vidSettings != null || (SelectedVidSetting == null && vidSettings == null))
+        if (SelectedVidSetting != null && vidSetting != null || (SelectedVidSetting == null && vidSetting == null))
         {
-            SelectedVidSetting = vidSettings;
+            SelectedVidSetting = vidSetting;
         }
     }
 
