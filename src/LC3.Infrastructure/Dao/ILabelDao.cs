@@ -9,7 +9,7 @@ public interface ILabelDao
     /// <summary>
     /// Get Label data
     /// </summary>
-    /// <param name="nvmVol">Label type</param>
+    /// <param name="labelType">Label type</param>
     /// <returns>A collection of ILabelDto <see cref="ILabelDto"/></returns>
-    IEnumerable<ILabelDto> GetData(LabelGroupsEnum nvmVol);
+    IEnumerable<ILabelDto> GetData(LabelGroupsEnum labelType);
 }

@@ -7,9 +7,9 @@ namespace LC3.Infrastructure.Dao;
 public interface IPanelManufacturerDao
 {
     /// <summary>
-    /// Receives a collection of panel product id(s) and ordered them based on the supplied order.
+    /// Receives a collection of panel manufacturer id(s) and ordered them based on the supplied order.
     /// </summary>
-    /// <param name="panelManufacturerIds">Collection of product ids<see cref="LC3.Common.Models.Panel.ProductId"/>.</param>
+    /// <param name="panelManufacturerIds">Collection of manufacturer ids<see cref="LC3.Common.Models.IPanelManufacturerInfo.ManufacturerId"/>.</param>
     /// <returns>Returns a collection of IPanelManufacturerDto object<see cref="IPanelManufacturerDto"/>.</returns>
     IEnumerable<IPanelManufacturerDto> GetData(IEnumerable<int> panelManufacturerIds);
 }

@@ -10,9 +10,9 @@ namespace LC3.Infrastructure.Dao;
 public class PanelManufacturerDao : IPanelManufacturerDao
 {
     /// <summary>
-    /// Receives a collection of panel product id(s) and ordered them based on the supplied order.
+    /// Receives a collection of panel manufacturer id(s) and ordered them based on the supplied order.
     /// </summary>
-    /// <param name="panelManufacturerIds">Collection of product ids<see cref="LC3.Common.Models.Panel.ProductId"/>.</param>
+    /// <param name="panelManufacturerIds">Collection of manufacturer ids<see cref="LC3.Common.Models.IPanelManufacturerInfo.ManufacturerId"/>.</param>
     /// <returns>Returns a collection of IPanelManufacturerDto object<see cref="IPanelManufacturerDto"/>.</returns>
     public IEnumerable<IPanelManufacturerDto> GetData(IEnumerable<int> panelManufacturerIds)
     {
@@ -20,14 +20,14 @@ public class PanelManufacturerDao : IPanelManufacturerDao
         // comes first and 9 second.
         var caseOrderBy = string.Empty;
         var count = 1;
-        var productIds = panelManufacturerIds.ToList();
+        var manufacturerIds = panelManufacturerIds.ToList();
         // A CASE with no WHEN is not valid SQL, so no ids asks the database nothing.
-        if (productIds.Count == 0)
+        if (manufacturerIds.Count == 0)
         {
             return Enumerable.Empty<IPanelManufacturerDto>();
         }
         var param = new DynamicParameters();
-        foreach (var manufacturerId in productIds)
+        foreach (var manufacturerId in manufacturerIds)
         {
             // Each id becomes its own parameter, @id1, @id2 and so on. Only the counter is
             // interpolated into the SQL.
@@ -43,7 +43,7 @@ public class PanelManufacturerDao : IPanelManufacturerDao
                                 ORDER BY CASE manufacturer_id {caseOrderBy} END";
         // The same list also fills the IN filter. Dapper expands it into one placeholder per
         // element.
-        param.Add("ids", productIds);
+        param.Add("ids", manufacturerIds);
         return connection.Query<PanelManufacturerDto>(sql, param).Distinct();
     }
 }

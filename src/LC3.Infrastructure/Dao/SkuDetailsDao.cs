@@ -47,7 +47,7 @@ public class SkuDetailsDao : ISkuDetailsDao
         // sku.
         var result = connection.Query<CategoryDto, ProductDto, SkuDetailsDto, ICategoryDto>(
             sql,
-            (category, product, skuCatalog) =>
+            (category, product, skuDetails) =>
             {
                 if (!categoryDictionary.TryGetValue(category.CategoryId, out var categoryDto))
                 {
@@ -56,7 +56,7 @@ public class SkuDetailsDao : ISkuDetailsDao
                     categoryDictionary.Add(category.CategoryId, category);
                 }
 
-                if (product == null || skuCatalog == null)
+                if (product == null || skuDetails == null)
                 {
                     return categoryDto;
                 }
@@ -69,11 +69,11 @@ public class SkuDetailsDao : ISkuDetailsDao
                     productDtoExists = product;
                     productDtoExists.SkuDetails = new List<ISkuDetailsDto>();
                     productDictionary.Add(product.ProductId, productDtoExists);
-                    product.SkuDetails.Add(skuCatalog);
+                    product.SkuDetails.Add(skuDetails);
                 }
                 else
                 {
-                    productDictionary[product.ProductId].SkuDetails.Add(skuCatalog);
+                    productDictionary[product.ProductId].SkuDetails.Add(skuDetails);
                 }
                 return categoryDto;
             }, param,
