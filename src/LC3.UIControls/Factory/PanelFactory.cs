@@ -44,7 +44,7 @@ namespace LC3.UIControls.Factory
 
             // Panels are attached to their manufacturers before the user defined group is added,
             // so that group gets only its own panels.
-            AddPanelsToPanelManufactures(panelManufacturersList, panelsInfoList);
+            AddPanelsToPanelManufacturers(panelManufacturersList, panelsInfoList);
 
             var userDefinedPanelInfo = CustomFileReader.GetUserDefinedPanelInfoFromJson(guiObjectFactory.GetFileSystemInstance());
             // With no user defined panels, no empty manufacturer entry is added.
@@ -119,8 +119,8 @@ namespace LC3.UIControls.Factory
                 }
 
                 // Only manufacturers listed in the custom file are fetched from the DAO.
-                var manufacturersList = manufacturers.Select(x => x.ManufacturerId);
-                var panelManufacturers = factoryDao.GetPanelManufacturerDao().GetData(manufacturersList).ToList();
+                var manufacturerIds = manufacturers.Select(x => x.ManufacturerId);
+                var panelManufacturers = factoryDao.GetPanelManufacturerDao().GetData(manufacturerIds).ToList();
                 return CustomPanelManufacturerMapper.MapPanelManufacturers(panelManufacturers, manufacturers).ToList();
             }
             catch (System.Exception)
@@ -141,8 +141,8 @@ namespace LC3.UIControls.Factory
                 }
 
                 // Only panels listed in the custom file are fetched from the DAO.
-                var panelsList = customPanels.Select(x => x.PanelId);
-                var panels = factoryDao.GetPanelDao().GetPanelList(panelsList).ToList();
+                var panelIds = customPanels.Select(x => x.PanelId);
+                var panels = factoryDao.GetPanelDao().GetPanelList(panelIds).ToList();
                 return CustomPanelMapper.MapPanels(panels, customPanels).ToList();
             }
             catch (System.Exception)
@@ -155,14 +155,14 @@ namespace LC3.UIControls.Factory
         /// Adds each panel to the manufacturer whose ID matches its PanelManufacturerId; panels
         /// with no matching manufacturer are left out.
         /// </summary>
-        private static void AddPanelsToPanelManufactures(IEnumerable<IPanelManufacturerInfo> panelManufacturersList, IReadOnlyCollection<IPanelInfo> panelsList)
+        private static void AddPanelsToPanelManufacturers(IEnumerable<IPanelManufacturerInfo> panelManufacturersList, IReadOnlyCollection<IPanelInfo> panelsList)
         {
-            foreach (var panelInfo in panelManufacturersList)
+            foreach (var manufacturerInfo in panelManufacturersList)
             {
-                var panelDtoList = panelsList.Where(x => x.PanelManufacturerId == panelInfo.ManufacturerId).ToList();
-                if (panelDtoList.Any())
+                var manufacturerPanels = panelsList.Where(x => x.PanelManufacturerId == manufacturerInfo.ManufacturerId).ToList();
+                if (manufacturerPanels.Any())
                 {
-                    panelInfo.PanelsInfo.AddRange(panelDtoList);
+                    manufacturerInfo.PanelsInfo.AddRange(manufacturerPanels);
                 }
             }
         }

@@ -111,9 +111,9 @@ namespace LC3.UIControls.Helpers
         {
             try
             {
-                var customPanelManufactures = readFile.ReadAllText(CustomFilePaths.GetPath(CustomFilePath.CustomPanelManufacturer)).ConvertTo<List<PanelManufacturerDto>>();
+                var customPanelManufacturers = readFile.ReadAllText(CustomFilePaths.GetPath(CustomFilePath.CustomPanelManufacturer)).ConvertTo<List<PanelManufacturerDto>>();
 
-                return (customPanelManufactures == null || customPanelManufactures.Count == 0) ? null : new List<IPanelManufacturerDto>(customPanelManufactures);
+                return (customPanelManufacturers == null || customPanelManufacturers.Count == 0) ? null : new List<IPanelManufacturerDto>(customPanelManufacturers);
             }
             catch
             {

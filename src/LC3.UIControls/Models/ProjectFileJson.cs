@@ -168,16 +168,16 @@ namespace LC3.UIControls.Models
         /// </summary>
         public async Task<bool> ValidateDataAgainstSchemaAsync(string jsonData)
         {
-            var currentApplication = Assembly.GetExecutingAssembly();
+            var currentAssembly = Assembly.GetExecutingAssembly();
             const string loopConfigurationResourceName = "Schema.{0}";
-            var assemblyName = currentApplication.GetName().Name;
+            var assemblyName = currentAssembly.GetName().Name;
             var resourceName = string.Format(loopConfigurationResourceName, "LoopConfigurationSchema.json");
             var schemaJsonPath = $"{assemblyName}.{resourceName}";
 
             try
             {
                 ICollection<ValidationError> errors;
-                using (var stream = currentApplication.GetManifestResourceStream(schemaJsonPath))
+                using (var stream = currentAssembly.GetManifestResourceStream(schemaJsonPath))
                 {
                     var schema = await JsonSchema.FromJsonAsync(stream);
                     errors = schema.Validate(jsonData);

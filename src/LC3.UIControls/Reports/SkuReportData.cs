@@ -33,23 +33,23 @@ namespace LC3.UIControls.Reports
             };
 
             // Every point must have non-null Device, Base and Remote, or these lookups throw.
-            var devLoopPoints = points.Where(x => x.Device.DeviceId == deviceInstalled.DeviceId)
+            var devices = points.Where(x => x.Device.DeviceId == deviceInstalled.DeviceId)
                 .Select(x => x.Device).ToList();
-            var baseLoopPoints = points.Where(x => x.Base.DeviceId == deviceInstalled.DeviceId)
+            var bases = points.Where(x => x.Base.DeviceId == deviceInstalled.DeviceId)
                 .Select(x => x.Base).ToList();
-            var remLoopPoints = points.Where(x => x.Remote.DeviceId == deviceInstalled.DeviceId)
+            var remotes = points.Where(x => x.Remote.DeviceId == deviceInstalled.DeviceId)
                 .Select(x => x.Remote).ToList();
-            var totalQuiescentCurrent = devLoopPoints.Sum(d => d.QuiescentCurrent) +
-                                        baseLoopPoints.Sum(b => b.QuiescentCurrent) +
-                                        remLoopPoints.Sum(r => r.QuiescentCurrent);
+            var totalQuiescentCurrent = devices.Sum(d => d.QuiescentCurrent) +
+                                        bases.Sum(b => b.QuiescentCurrent) +
+                                        remotes.Sum(r => r.QuiescentCurrent);
             // Amps are scaled to mA with at most two decimals, so 0.00035 A shows as "0.35 mA".
             data.QuiescentCurrent = $"{totalQuiescentCurrent * 1000:0.##} {TextResources.CurrentUnitsInmA}";
 
             // Alarm current comes from a method, unlike the quiescent value, which is read
             // straight from a property.
-            var totalAlarmCurrent = devLoopPoints.Sum(d => d.GetAlarmCurrent()) +
-                                    baseLoopPoints.Sum(b => b.GetAlarmCurrent()) +
-                                    remLoopPoints.Sum(r => r.GetAlarmCurrent());
+            var totalAlarmCurrent = devices.Sum(d => d.GetAlarmCurrent()) +
+                                    bases.Sum(b => b.GetAlarmCurrent()) +
+                                    remotes.Sum(r => r.GetAlarmCurrent());
             data.AlarmCurrent = $"{totalAlarmCurrent * 1000:0.##} {TextResources.CurrentUnitsInmA}";
             return data;
         }

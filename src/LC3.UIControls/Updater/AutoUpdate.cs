@@ -36,11 +36,11 @@ namespace LC3.UIControls.Updater
         /// <summary>
         /// Touches the program's icon, a Bitmap, so it runs on Windows only.
         /// </summary>
-        public void ConfigureAutoUpdateOptions(BrandEnum brandHashEnum)
+        public void ConfigureAutoUpdateOptions(BrandEnum brand)
         {
             _autoUpdaterWrapper.InstalledVersion = Details.Version;
-            _autoUpdaterWrapper.AppTitle = brandHashEnum.GetStringValue();
-            _autoUpdaterWrapper.HttpUserAgent = $"{brandHashEnum}/{Details.Version}";
+            _autoUpdaterWrapper.AppTitle = brand.GetStringValue();
+            _autoUpdaterWrapper.HttpUserAgent = $"{brand}/{Details.Version}";
             _autoUpdaterWrapper.DownloadPath = Path.GetTempPath();
             _autoUpdaterWrapper.InstallationPath = AppContext.BaseDirectory;
             _autoUpdaterWrapper.ExecutablePath = Environment.ProcessPath;
@@ -54,9 +54,9 @@ namespace LC3.UIControls.Updater
         /// Checks the brand's feed, whose address is the UpdateFeedUrl setting with the brand put
         /// in; a relative path is taken from the program's folder.
         /// </summary>
-        public void Start(BrandEnum brandHashEnum)
+        public void Start(BrandEnum brand)
         {
-            var feed = string.Format(CultureInfo.InvariantCulture, Settings.Default.UpdateFeedUrl, brandHashEnum);
+            var feed = string.Format(CultureInfo.InvariantCulture, Settings.Default.UpdateFeedUrl, brand);
 
             _autoUpdaterWrapper.SubscribeCheckForUpdateEvent(OnCheckForUpdate);
             _autoUpdaterWrapper.Start(new Uri(new Uri(AppContext.BaseDirectory), feed).AbsoluteUri);

@@ -5,9 +5,9 @@ namespace LC3.UIControls.Updater
 {
     public interface IAutoUpdate
     {
-        void ConfigureAutoUpdateOptions(BrandEnum brandHashEnum);
+        void ConfigureAutoUpdateOptions(BrandEnum brand);
 
-        void Start(BrandEnum brandHashEnum);
+        void Start(BrandEnum brand);
 
         /// <summary>
         /// Decides from LastUpdated in the settings whether a new check is needed.
