@@ -38,7 +38,7 @@ namespace LC3.Algorithm.Mappers
 
                 return device;
             }
-            catch (Exception e)
+            catch (Exception)
             {
                 throw;
             }

@@ -71,9 +71,7 @@ public static class AddressLayers
     public static IEnumerable<AddressLayersEnum> GetCoreAddressLayers()
     {
         // Excludes None and Xp0, returning each single Core flag.
-        var coreLayers = EnumUtil.GetValues<AddressLayersEnum>().Where(value => value > AddressLayersEnum.Xp0);
-
-        return coreLayers;
+        return EnumUtil.GetValues<AddressLayersEnum>().Where(value => value > AddressLayersEnum.Xp0);
     }
     
     public static byte GetXpLayerMaxAddress()

@@ -386,7 +386,7 @@ public class Loop : BindableBase, ILoop
 
 	private void SetCableLengthToolTips()
 	{
-		var maxValue = ApplicationContextUtil.IsMetric ? (ushort)3000 : (ushort)9843;
+		var maxValue = ApplicationContextUtil.IsMetric ? 3000 : 9843;
 
 		TotalCableLengthToolTip = string.Format(TextResources.TotalCableLengthToolTip, TOTAL_CABLE_LENGTH_MIN_VALUE, maxValue, CableUnit);
 		LengthToFirstDeviceToolTip = string.Format(TextResources.TotalCableLengthToolTip, LENGTH_TO_FIRST_DEVICE_MIN_VALUE, maxValue, CableUnit);
@@ -474,7 +474,7 @@ public class Loop : BindableBase, ILoop
 		// current one; only the total length is then capped at the current maximum (3000 m or 9843
 		// ft).
 		var selectedLengthValue = GetLengthValueBasedOnCableUnits(loop.TotalCableLength, isMetric);
-		var maxCableLength = ApplicationContextUtil.IsMetric ? (ushort)3000 : (ushort)9843;
+		var maxCableLength = ApplicationContextUtil.IsMetric ? 3000 : 9843;
 		TotalCableLength = selectedLengthValue <= maxCableLength
 			? selectedLengthValue : ApplicationContextUtil.IsMetric ? 3000 : 9843;
 		LengthToFirstDevice = GetLengthValueBasedOnCableUnits(loop.LengthToFirstDevice, isMetric);

@@ -30,24 +30,22 @@ namespace LC3.UIControls.Events
                         if (!args.OldValue.Equals(args.Value))
                         {
                             // Value is the whole row, not the new cell value.
-                            var parameter = new CellValueChangedArgs
+                            return new CellValueChangedArgs
                             {
                                 FieldName = "Quantity",
                                 Value = args.Row
                             };
-                            return parameter;
                         }
                         break;
 
                     case "IsFavouriteDevice":
                         if (!args.OldValue.Equals(args.Value))
                         {
-                            var parameter = new CellValueChangedArgs
+                            return new CellValueChangedArgs
                             {
                                 FieldName = "IsFavouriteDevice",
                                 Value = args.Row
                             };
-                            return parameter;
                         }
                         break;
                 }

@@ -28,8 +28,7 @@ namespace LC3.UIControls.Helpers
                     return null;
                 }
 
-                var results = new List<ICustomDevice>(customDevices);
-                return results;
+                return new List<ICustomDevice>(customDevices);
             }
             catch
             {
@@ -178,8 +177,7 @@ namespace LC3.UIControls.Helpers
                 return;
 
             // The handle is disposed immediately so the file is not left locked for the read.
-            var file = fileSystem.File.Create(filePath);
-            file.Dispose();
+            fileSystem.File.Create(filePath).Dispose();
         }
     }
 }

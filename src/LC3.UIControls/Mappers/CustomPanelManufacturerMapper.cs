@@ -19,19 +19,17 @@ namespace LC3.UIControls.Mappers
 
             // Lazy: nothing is mapped until the caller enumerates. On duplicate ids only the first
             // custom entry counts, and custom entries without a catalogue match are dropped.
-            var result = panelManufacturerDtos.Select(panelManufacturerDto => new
+            return panelManufacturerDtos.Select(panelManufacturerDto => new
                 {
                     panelManufacturerDto,
                     customPanelManufacturerDto = customPanelManufacturerDtosList.FirstOrDefault(x =>
                         x.ManufacturerId == panelManufacturerDto.ManufacturerId)
                 })
-                .Select(b => new PanelManufacturerInfo
+                .Select(pair => new PanelManufacturerInfo
                 {
-                    ManufacturerId = b.panelManufacturerDto.ManufacturerId,
-                    LongName = !string.IsNullOrEmpty(b.customPanelManufacturerDto?.LongName) ? b.customPanelManufacturerDto.LongName : b.panelManufacturerDto.LongName
+                    ManufacturerId = pair.panelManufacturerDto.ManufacturerId,
+                    LongName = !string.IsNullOrEmpty(pair.customPanelManufacturerDto?.LongName) ? pair.customPanelManufacturerDto.LongName : pair.panelManufacturerDto.LongName
                 });
-
-            return result;
         }
     }
 }

@@ -16,20 +16,18 @@ namespace LC3.UIControls.Mappers
             var customPanelDtosList = customPanelDtos.ToList();
             // Only the name can be overridden; id and manufacturer always come from the catalogue.
             // A null or empty custom name falls back to the catalogue name. The result is lazy.
-            var result = panelDtos.Select(panelDto => new
+            return panelDtos.Select(panelDto => new
                 {
                     panelDto,
                     customPanelDto = customPanelDtosList.FirstOrDefault(x =>
                         x.PanelId == panelDto.PanelId)
                 })
-                .Select(b => new PanelInfo
+                .Select(pair => new PanelInfo
                 {
-                    PanelId = b.panelDto.PanelId,
-                    PanelName = !string.IsNullOrEmpty(b.customPanelDto?.PanelName) ? b.customPanelDto.PanelName : b.panelDto.PanelName,
-                    PanelManufacturerId = b.panelDto.ManufacturerId
+                    PanelId = pair.panelDto.PanelId,
+                    PanelName = !string.IsNullOrEmpty(pair.customPanelDto?.PanelName) ? pair.customPanelDto.PanelName : pair.panelDto.PanelName,
+                    PanelManufacturerId = pair.panelDto.ManufacturerId
                 });
-
-            return result;
         }
     }
 }

@@ -18,9 +18,7 @@ namespace LC3.UIControls.Mappers
                 ICableType cableType = new CableType();
                 cableType.CableDescription = dto.CableDescription;
                 cableType.CableTypeId = dto.CableTypeId;
-                // CoreToCore is converted to double explicitly while CoreToShield is assigned as
-                // is.
-                cableType.CoreToCore = (double)dto.CoreToCore;
+                cableType.CoreToCore = dto.CoreToCore;
                 cableType.CoreToShield = dto.CoreToShield;
                 cableType.Locale = dto.Locale;
                 cableType.Fireproof = ConvertToFireProofEnum(dto.Fireproof);

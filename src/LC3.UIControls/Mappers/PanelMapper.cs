@@ -41,7 +41,7 @@ namespace LC3.UIControls.Mappers
 				MaxLoopCurrent = panelBase.MaxLoopCurrent,
 				MaxAlarmLeds = panelBase.MaxAlarmLeds,
 				MaxRemoteLeds = panelBase.MaxRemoteLeds,
-				MaxAddresses = (int)Common.Helpers.AddressLayers.GetXpLayerMaxAddress(),
+				MaxAddresses = Common.Helpers.AddressLayers.GetXpLayerMaxAddress(),
 				Impedance = panelBase.Impedance,
 				MinLoopVoltage = panelBase.MinLoopVoltage,
 				MinLoopVoltageCore = panelBase.MinLoopVoltage,

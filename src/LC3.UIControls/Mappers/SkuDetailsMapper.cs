@@ -48,9 +48,7 @@ namespace LC3.UIControls.Mappers
                         category.Products.Add(product);
                     }
                 }
-                // The cast is needed because the list holds ICategory, and it only works because
-                // Category is created above.
-                categories.Add((Category)category);
+                categories.Add(category);
             }
             return categories;
         }
