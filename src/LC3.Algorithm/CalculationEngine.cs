@@ -96,7 +96,7 @@ public class CalculationEngine : ICalculationEngine
 		// stay within the allowed range.
 		double maximumCableLength = allowedRange / 2;
 
-		(_, double toRange) = PanelVoltageRange.GetMaxPermissibleDrop(panel.MinLoopVoltage,
+		(_, double maxPermissibleDrop) = PanelVoltageRange.GetMaxPermissibleDrop(panel.MinLoopVoltage,
 			panel.MinLoopVoltageCore, loop);
 
 		// Halving stops below 0.1, giving about a dozen iterations; the result is within that step
@@ -110,13 +110,13 @@ public class CalculationEngine : ICalculationEngine
 				? branch.GetVoltageDropFromVinSide()
 				: branch.GetVoltageDropFromVoutSide();
 
-			if (Math.Abs(result.TotalVoltageDrop - toRange) < 0.01)
+			if (Math.Abs(result.TotalVoltageDrop - maxPermissibleDrop) < 0.01)
 			{
 				break;
 			}
 
 			// Below the permitted drop the run can grow; otherwise it shrinks.
-			if (result.TotalVoltageDrop < toRange)
+			if (result.TotalVoltageDrop < maxPermissibleDrop)
 			{
 				maximumCableLength += step;
 			}

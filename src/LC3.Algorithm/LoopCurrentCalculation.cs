@@ -23,9 +23,9 @@ public class LoopCurrentCalculation : ILoopCurrentCalculation
 		for (int i = _nodes.Count - 1 - LAST_BUT_ONE_NODE; i >= 0; i--)
 		{
 			INode currentNode = _nodes[i];
-			INode oppositeNode = _nodes[i + LAST_BUT_ONE_NODE];
+			INode nextNode = _nodes[i + LAST_BUT_ONE_NODE];
 
-			currentNode.VinAlarmCurrent = oppositeNode.Point.GetAlarmCurrent() + oppositeNode.VinAlarmCurrent;
+			currentNode.VinAlarmCurrent = nextNode.Point.GetAlarmCurrent() + nextNode.VinAlarmCurrent;
 		}
 	}
 
@@ -35,9 +35,9 @@ public class LoopCurrentCalculation : ILoopCurrentCalculation
 		for (int i = LAST_BUT_ONE_NODE; i < _nodes.Count; i++)
 		{
 			INode currentNode = _nodes[i];
-			INode oppositeNode = _nodes[i - LAST_BUT_ONE_NODE];
+			INode previousNode = _nodes[i - LAST_BUT_ONE_NODE];
 
-			currentNode.VoutAlarmCurrent = currentNode.Point.GetAlarmCurrent() + oppositeNode.VoutAlarmCurrent;
+			currentNode.VoutAlarmCurrent = currentNode.Point.GetAlarmCurrent() + previousNode.VoutAlarmCurrent;
 		}
 	}
 

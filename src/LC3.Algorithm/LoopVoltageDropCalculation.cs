@@ -28,10 +28,10 @@ public class LoopVoltageDropCalculation : ILoopVoltageDropCalculation
 			INode node = _nodes[i];
 			// The last node wraps to the panel point, so the panel resistance closes the loop in
 			// this direction.
-			IPoint oppositeNode =
+			IPoint nextPoint =
 				i + LAST_BUT_ONE_NODE == _nodes.Count ? _nodes[PANEL_NODE].Point : _nodes[i + LAST_BUT_ONE_NODE].Point;
 
-			totalVoltageDrop += node.VoutAlarmCurrent * (node.Cable.CableResistance + oppositeNode.GetPointResistance());
+			totalVoltageDrop += node.VoutAlarmCurrent * (node.Cable.CableResistance + nextPoint.GetPointResistance());
 		}
 
 		return totalVoltageDrop;
