@@ -5,7 +5,7 @@ namespace LC3.Common
 {
     public static class PanelVoltageRange
     {
-        public static (bool HasCorePanel, double MaxPermissibleDrop) GetMaxPermissibleDrop(int minLoopVoltage, int minLoopVoltageCore, ILoop loop)
+        public static (bool IsMixedSystem, double MaxPermissibleDrop) GetMaxPermissibleDrop(int minLoopVoltage, int minLoopVoltageCore, ILoop loop)
         {
             // A core minimum voltage above the standard one marks a core panel.
             var hasCorePanel = minLoopVoltageCore > minLoopVoltage;
@@ -15,7 +15,7 @@ namespace LC3.Common
             var hasNonCoreDevices = loop.HasNonCoreDevices();
 
             // Any non-core device on a core panel means the standard minimum applies and
-            // HasCorePanel is true; with only core devices the core minimum applies.
+            // IsMixedSystem is true; with only core devices the core minimum applies.
             return hasCorePanel
                 ? (hasNonCoreDevices
                     ? (true, voltFromPanelMinLoopV - loopDevicesMinOperatingVoltage)

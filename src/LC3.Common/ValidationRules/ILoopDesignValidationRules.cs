@@ -3,12 +3,12 @@ namespace LC3.Common.ValidationRules;
 using LC3.Common.Models;
 
 /// <summary>
-/// One rule checks one result and returns null when it passes.
+/// One rule checks one result and returns an error of type None when it passes.
 /// </summary>
 public interface IValidationRule
 {
     /// <summary>
-    /// Returns null when the result passes this rule.
+    /// Returns an error of type None when the result passes this rule.
     /// </summary>
     ILoopError? Validate(ILoopResult loopResult);
 }
